@@ -243,26 +243,26 @@ namespace XtraViewer.Localizer
             // dictionary.
             _localizeData = new Dictionary<LocalizeString, string>();
 
-            foreach (var l in lines)
+            foreach (var line in lines)
             {
                 // Only the first '=' separates key from text, but the key is taken as everything
                 // before it; "Send=A=B" gives key "Send".
-                var s = l.Split('=');
-                var en = s[0];
+                var parts = line.Split('=');
+                var name = parts[0];
                 // Replace removes every occurrence of "key=", not only the leading one:
                 // "Send=Send=x" yields "x", not "Send=x". A line with no '=' keeps its whole text
                 // as the value.
-                var ds = l.Replace(s[0] + "=", "");
-                LocalizeString f;
+                var text = line.Replace(parts[0] + "=", "");
+                LocalizeString key;
                 // Enum.TryParse is case-sensitive here and also accepts numeric text, so "5=Text"
                 // maps to whichever member has value 5; keys with surrounding spaces fail and the
                 // line is skipped.
-                if (!Enum.TryParse(en, out f))
+                if (!Enum.TryParse(name, out key))
                     continue;
 
                 // On duplicate keys the first line in the file wins and later ones are ignored.
-                if (!_localizeData.ContainsKey(f))
-                    _localizeData.Add(f, ds);
+                if (!_localizeData.ContainsKey(key))
+                    _localizeData.Add(key, text);
             }
         }
 
@@ -274,24 +274,23 @@ namespace XtraViewer.Localizer
         {
             // Enum names are listed and parsed back to values; a value shared by two names would
             // be written under both.
-            var values = Enum.GetValues(typeof(LocalizeString)).Cast<object>().Select(e => e.ToString()).ToList();
+            var names = Enum.GetValues(typeof(LocalizeString)).Cast<object>().Select(e => e.ToString()).ToList();
 
-            var s = new StringBuilder("");
-            foreach (var v in values)
+            var builder = new StringBuilder();
+            foreach (var name in names)
             {
-                var kind = (LocalizeString) Enum.Parse(typeof(LocalizeString), v);
+                var key = (LocalizeString) Enum.Parse(typeof(LocalizeString), name);
                 // Goes through the virtual method, so a subclass override decides what gets
                 // written, and loaded translations are exported in place of the English text.
-                var localized_str = GetLocalizedString(kind);
+                var text = GetLocalizedString(key);
 
                 // A text containing a line break would split into extra lines that fail to parse
                 // on reload.
-                s.AppendLine(v + "=" + localized_str);
+                builder.AppendLine(name + "=" + text);
             }
 
-            var str = s.ToString();
             // Overwrites any existing file, using UTF-8 without a byte-order mark.
-            File.WriteAllText(fileName, str);
+            File.WriteAllText(fileName, builder.ToString());
         }
     }
 }
