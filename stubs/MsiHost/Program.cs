@@ -30,10 +30,7 @@ namespace MsiHost
         }
 
         private const int SessionHandle = 1;
-        private const int RunModeScheduled = 16;
         private const int ErrorCallNotImplemented = 120;
-        private const int VariantI4 = 3;
-        private const int VariantString = 31;
         private const int FieldCount = 4;
 
         private static readonly int FieldSize = 2 * IntPtr.Size;
@@ -119,7 +116,7 @@ namespace MsiHost
                     // No error record: the handle stays 0.
                     break;
                 case MsiFunction.MsiGetMode:
-                    WriteInt(0, _deferred && ReadInt(request, 1) == RunModeScheduled ? 1 : 0);
+                    WriteInt(0, _deferred && ReadInt(request, 1) == (int) InstallRunMode.Scheduled ? 1 : 0);
                     break;
                 case MsiFunction.MsiGetProperty:
                     string value;
@@ -158,14 +155,14 @@ namespace MsiHost
 
         private static void WriteInt(int field, int value)
         {
-            Marshal.WriteInt32(Response, field * FieldSize, VariantI4);
+            Marshal.WriteInt32(Response, field * FieldSize, (int) VarEnum.VT_I4);
             Marshal.WriteInt32(Response, field * FieldSize + IntPtr.Size, value);
         }
 
         private static void WriteString(int field, string value)
         {
             _responseString = Marshal.StringToHGlobalUni(value);
-            Marshal.WriteInt32(Response, field * FieldSize, VariantString);
+            Marshal.WriteInt32(Response, field * FieldSize, (int) VarEnum.VT_LPWSTR);
             Marshal.WriteIntPtr(Response, field * FieldSize + IntPtr.Size, _responseString);
         }
     }
